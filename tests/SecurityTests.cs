@@ -1,0 +1,66 @@
+using System;
+using Xunit;
+
+public class SecurityTests
+{
+    const string Text = "hello 你好";
+
+    static readonly AlriRa.Wellenor Wellenor = new AlriRa.Wellenor();
+    static readonly CrypForDll.Cryp Cryp = new CrypForDll.Cryp();
+    static readonly DesForAsp.Des Des = new DesForAsp.Des();
+    static readonly DesForDiy.DesDiy DesDiy = new DesForDiy.DesDiy();
+    static readonly DradeNo.Des Xor = new DradeNo.Des();
+
+    // Each encrypt/decrypt pair: the cipher text differs from the text, and decrypts back to it.
+    public static TheoryData<string, Func<string, string>, Func<string, string>> Pairs =>
+        new TheoryData<string, Func<string, string>, Func<string, string>>
+        {
+            { Text, t => Wellenor.Encrypt(t, "key"), c => Wellenor.Decrypt(c, "key") },
+            { Text, t => Cryp.Encrypto(t, "key"), c => Cryp.Decrypto(c, "key") },
+            { Text, t => Des.encode(t, "12345678"), c => Des.decode(c, "12345678") },
+            { Text, t => Des.encode2(t, "12345678"), c => Des.decode2(c, "12345678") },
+            { Text, t => Des.encode3(t, "12345678"), c => Des.decode3(c, "12345678") },
+            { Text, t => Des.encode_ASCII(t, "12345678"), c => Des.decode_ASCII(c, "12345678") },
+            { Text, t => Des.yt_encode(t, "key"), c => Des.yt_decode(c, "key") },
+            { "hello", t => Des.AliFresh_Encrypt(t), c => Des.AliFresh_Decrypt(c) },
+            { Text, t => Des.zx_encode(t, "12345678", "87654321"), c => Des.zx_decode(c, "12345678", "87654321") },
+            { Text, t => Des.LB_Encrypt(t, "12345678", "87654321"), c => Des.LB_Decrypt(c, "12345678", "87654321") },
+            { Text, t => Des.des_encode(t, "12345678", "87654321"), c => Des.des_decode(c, "12345678", "87654321") },
+            { Text, t => DesDiy.yf_encode(t, "12345678"), c => DesDiy.yf_decode(c, "12345678") },
+            { Text, t => DesDiy.jcw_encode(t, "12345678"), c => DesDiy.jcw_decode(c, "12345678") },
+            { Text, t => Xor.encode_ASCII(t, "key"), c => Xor.decode_ASCII(c, "key") },
+            { Text, t => Xor.Encstring(t, "key"), c => Xor.Decstring(c, "key") },
+            { Text, t => new TortaTra.Code().EnCode(t), c => new TortaTra.Code().DeCode(c) },
+        };
+
+    [Theory, MemberData(nameof(Pairs))]
+    public void PairRoundTrips(string text, Func<string, string> encrypt, Func<string, string> decrypt)
+    {
+        string encrypted = encrypt(text);
+        Assert.NotEqual(text, encrypted);
+        Assert.Equal(text, decrypt(encrypted));
+    }
+
+    [Fact]
+    public void WrongKeyOrShortKeyGivesTheErrorReturn()
+    {
+        Assert.Equal("", Wellenor.Decrypt(Wellenor.Encrypt(Text, "key"), "other"));
+        Assert.Equal("err", Des.decode_ASCII(Des.encode_ASCII(Text, "12345678"), "87654321"));
+        Assert.Equal("err", DesDiy.yf_encode(Text, "1234567"));
+        Assert.Equal("err", DesDiy.jcw_decode(DesDiy.jcw_encode(Text, "12345678"), "1234567"));
+    }
+
+    [Fact]
+    public void XorEmptyKeyIsTheDefaultKey()
+    {
+        Assert.Equal(Text, Xor.decode_ASCII(Xor.encode_ASCII(Text, ""), "nswdxpg"));
+        Assert.Equal(Text, Xor.Decstring(Xor.Encstring(Text, ""), "nswdxpg"));
+    }
+
+    [Fact]
+    public void TortaTraEmptyTextGivesEmpty()
+    {
+        Assert.Equal("", new TortaTra.Code().EnCode(""));
+        Assert.Equal("", new TortaTra.Code().DeCode(""));
+    }
+}
