@@ -16,4 +16,12 @@ public class CompressTests
         Assert.Equal("", gzip.DecompressGZip("not base64", 2));
         Assert.Equal("", gzip.DecompressGZip(Convert.ToBase64String(Encoding.UTF8.GetBytes(Text)), 2));
     }
+
+    [Fact]
+    public void DecomRoundTrips()
+    {
+        DecomForDll.Decom decom = new DecomForDll.Decom();
+        Assert.Equal(Text, decom.Decompress(decom.Compress(Text)));
+        Assert.Equal("", decom.Decompress("not base64"));
+    }
 }
