@@ -16,6 +16,7 @@ public class SecurityTests
         new TheoryData<string, Func<string, string>, Func<string, string>>
         {
             { Text, t => Wellenor.Encrypt(t, "key"), c => Wellenor.Decrypt(c, "key") },
+            { Text, t => new Cls3DES.TripleDESCode().EncryptString(t, "key"), c => new Cls3DES.TripleDESCode().DecryptString(c, "key") },
             { Text, t => Cryp.Encrypto(t, "key"), c => Cryp.Decrypto(c, "key") },
             { Text, t => Des.encode(t, "12345678"), c => Des.decode(c, "12345678") },
             { Text, t => Des.encode2(t, "12345678"), c => Des.decode2(c, "12345678") },
@@ -45,6 +46,7 @@ public class SecurityTests
     public void WrongKeyOrShortKeyGivesTheErrorReturn()
     {
         Assert.Equal("", Wellenor.Decrypt(Wellenor.Encrypt(Text, "key"), "other"));
+        Assert.Equal("", new Cls3DES.TripleDESCode().DecryptString(Wellenor.Encrypt(Text, "key"), "other"));
         Assert.Equal("err", Des.decode_ASCII(Des.encode_ASCII(Text, "12345678"), "87654321"));
         Assert.Equal("err", DesDiy.yf_encode(Text, "1234567"));
         Assert.Equal("err", DesDiy.jcw_decode(DesDiy.jcw_encode(Text, "12345678"), "1234567"));
