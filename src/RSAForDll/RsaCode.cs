@@ -305,7 +305,7 @@ namespace RSAForDll
         }
 
         #region 转化方法
-        private static byte[] strToToHexByte(string hexString)
+        public static byte[] strToToHexByte(string hexString)
         {
             hexString = hexString.Replace(" ", "");
             if ((hexString.Length % 2) != 0)
