@@ -8,6 +8,7 @@ public class SecurityTests
     static readonly AlriRa.Wellenor Wellenor = new AlriRa.Wellenor();
     static readonly CrypForDll.Cryp Cryp = new CrypForDll.Cryp();
     static readonly DesForAsp.Des Des = new DesForAsp.Des();
+    static readonly DesForHex.DesHex DesHex = new DesForHex.DesHex();
     static readonly DesForDiy.DesDiy DesDiy = new DesForDiy.DesDiy();
     static readonly DradeNo.Des Xor = new DradeNo.Des();
 
@@ -27,6 +28,8 @@ public class SecurityTests
             { Text, t => Des.zx_encode(t, "12345678", "87654321"), c => Des.zx_decode(c, "12345678", "87654321") },
             { Text, t => Des.LB_Encrypt(t, "12345678", "87654321"), c => Des.LB_Decrypt(c, "12345678", "87654321") },
             { Text, t => Des.des_encode(t, "12345678", "87654321"), c => Des.des_decode(c, "12345678", "87654321") },
+            { Text, t => DesHex.hexdes_encode(t, "12345678", "87654321"), c => DesHex.hexdes_decode(c, "12345678", "87654321") },
+            { Text, t => DesHex.hexencode_ASCII(t, "12345678", "87654321"), c => DesHex.hexdecode_ASCII(c, "12345678", "87654321") },
             { Text, t => DesDiy.yf_encode(t, "12345678"), c => DesDiy.yf_decode(c, "12345678") },
             { Text, t => DesDiy.jcw_encode(t, "12345678"), c => DesDiy.jcw_decode(c, "12345678") },
             { Text, t => Xor.encode_ASCII(t, "key"), c => Xor.decode_ASCII(c, "key") },
@@ -49,7 +52,17 @@ public class SecurityTests
         Assert.Equal("", new Cls3DES.TripleDESCode().DecryptString(Wellenor.Encrypt(Text, "key"), "other"));
         Assert.Equal("err", Des.decode_ASCII(Des.encode_ASCII(Text, "12345678"), "87654321"));
         Assert.Equal("err", DesDiy.yf_encode(Text, "1234567"));
+        Assert.Equal("err", DesHex.hexdes_encode(Text, "1234567", "87654321"));
+        Assert.Equal("err", DesHex.hexdes_decode("not hex", "12345678", "87654321"));
         Assert.Equal("err", DesDiy.jcw_decode(DesDiy.jcw_encode(Text, "12345678"), "1234567"));
+    }
+
+    [Fact]
+    public void DesHexIsDesWithHexAndItsIV()
+    {
+        byte[] des = Convert.FromBase64String(Des.des_encode(Text, "12345678", "87654321"));
+        Assert.Equal(RSAForDll.RSACode.byteToHexStr(des), DesHex.hexdes_encode(Text, "12345678", "87654321"));
+        Assert.NotEqual(Text, DesHex.hexdecode_ASCII(DesHex.hexencode_ASCII(Text, "12345678", "87654321"), "12345678", "12345679"));
     }
 
     [Fact]
