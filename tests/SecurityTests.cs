@@ -9,6 +9,7 @@ public class SecurityTests
     static readonly CrypForDll.Cryp Cryp = new CrypForDll.Cryp();
     static readonly DesForAsp.Des Des = new DesForAsp.Des();
     static readonly DesForHex.DesHex DesHex = new DesForHex.DesHex();
+    static readonly RC2ForDll.RC2Code Rc2 = new RC2ForDll.RC2Code();
     static readonly DesForDiy.DesDiy DesDiy = new DesForDiy.DesDiy();
     static readonly DradeNo.Des Xor = new DradeNo.Des();
 
@@ -30,6 +31,8 @@ public class SecurityTests
             { Text, t => Des.des_encode(t, "12345678", "87654321"), c => Des.des_decode(c, "12345678", "87654321") },
             { Text, t => DesHex.hexdes_encode(t, "12345678", "87654321"), c => DesHex.hexdes_decode(c, "12345678", "87654321") },
             { Text, t => DesHex.hexencode_ASCII(t, "12345678", "87654321"), c => DesHex.hexdecode_ASCII(c, "12345678", "87654321") },
+            { Text, t => Rc2.rc2_encode(t, "12345678", "87654321"), c => Rc2.rc2_decode(c, "12345678", "87654321") },
+            { Text, t => Rc2.yt_RC2Encrypt(t, "key"), c => Rc2.yt_RC2Decrypt(c, "key") },
             { Text, t => DesDiy.yf_encode(t, "12345678"), c => DesDiy.yf_decode(c, "12345678") },
             { Text, t => DesDiy.jcw_encode(t, "12345678"), c => DesDiy.jcw_decode(c, "12345678") },
             { Text, t => Xor.encode_ASCII(t, "key"), c => Xor.decode_ASCII(c, "key") },
@@ -51,6 +54,8 @@ public class SecurityTests
         Assert.Equal("", Wellenor.Decrypt(Wellenor.Encrypt(Text, "key"), "other"));
         Assert.Equal("", new Cls3DES.TripleDESCode().DecryptString(Wellenor.Encrypt(Text, "key"), "other"));
         Assert.Equal("err", Des.decode_ASCII(Des.encode_ASCII(Text, "12345678"), "87654321"));
+        Assert.NotEqual(Text, Rc2.rc2_decode(Rc2.rc2_encode(Text, "12345678", "87654321"), "12345679", "87654321"));
+        Assert.Equal("", Rc2.yt_RC2Decrypt("not base64", "key"));
         Assert.Equal("err", DesDiy.yf_encode(Text, "1234567"));
         Assert.Equal("err", DesHex.hexdes_encode(Text, "1234567", "87654321"));
         Assert.Equal("err", DesHex.hexdes_decode("not hex", "12345678", "87654321"));

@@ -282,7 +282,7 @@ namespace DesForAsp
                 return "";
             }
         }
-        private static byte[] yt_GetKey(string keyText)
+        internal static byte[] yt_GetKey(string keyText)
         {
             SymmetricAlgorithm sa = new RijndaelManaged();
             string s = keyText;
@@ -294,7 +294,7 @@ namespace DesForAsp
                 s = s.PadRight(length, ' ');
             return System.Text.ASCIIEncoding.ASCII.GetBytes(s);
         }
-        private static byte[] yt_GetIV()
+        internal static byte[] yt_GetIV()
         {
             SymmetricAlgorithm sa = new RijndaelManaged();
             string s = "YT_IV_PLACEHOLDER";
