@@ -21,7 +21,7 @@ namespace DesForHex
         {
             try
             {
-                return RSACode.byteToHexStr(Transform(Encoding.UTF8.GetBytes(explainText), Encoding.UTF8.GetBytes(desKey), Encoding.UTF8.GetBytes(desKey2), true));
+                return RSACode.byteToHexStr(Transform(new DESCryptoServiceProvider(), Encoding.UTF8.GetBytes(explainText), Encoding.UTF8.GetBytes(desKey), Encoding.UTF8.GetBytes(desKey2), true));
             }
             catch
             {
@@ -33,7 +33,7 @@ namespace DesForHex
         {
             try
             {
-                return Encoding.UTF8.GetString(Transform(RSACode.strToToHexByte(encryptText), Encoding.UTF8.GetBytes(desKey), Encoding.UTF8.GetBytes(desKey2), false));
+                return Encoding.UTF8.GetString(Transform(new DESCryptoServiceProvider(), RSACode.strToToHexByte(encryptText), Encoding.UTF8.GetBytes(desKey), Encoding.UTF8.GetBytes(desKey2), false));
             }
             catch
             {
@@ -45,7 +45,7 @@ namespace DesForHex
         {
             try
             {
-                return RSACode.byteToHexStr(Transform(Encoding.Default.GetBytes(explainText), Encoding.ASCII.GetBytes(desKey), Encoding.ASCII.GetBytes(desKey2), true));
+                return RSACode.byteToHexStr(Transform(new DESCryptoServiceProvider(), Encoding.Default.GetBytes(explainText), Encoding.ASCII.GetBytes(desKey), Encoding.ASCII.GetBytes(desKey2), true));
             }
             catch
             {
@@ -57,7 +57,7 @@ namespace DesForHex
         {
             try
             {
-                return Encoding.Default.GetString(Transform(RSACode.strToToHexByte(encryptText), Encoding.ASCII.GetBytes(desKey), Encoding.ASCII.GetBytes(desKey2), false));
+                return Encoding.Default.GetString(Transform(new DESCryptoServiceProvider(), RSACode.strToToHexByte(encryptText), Encoding.ASCII.GetBytes(desKey), Encoding.ASCII.GetBytes(desKey2), false));
             }
             catch
             {
@@ -65,12 +65,12 @@ namespace DesForHex
             }
         }
 
-        private static byte[] Transform(byte[] input, byte[] key, byte[] iv, bool encrypt)
+        //以密钥和向量加密或解密，RC2ForDll.RC2Code 也用它
+        internal static byte[] Transform(SymmetricAlgorithm algorithm, byte[] input, byte[] key, byte[] iv, bool encrypt)
         {
-            DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-            des.Key = key;
-            des.IV = iv;
-            ICryptoTransform transform = encrypt ? des.CreateEncryptor() : des.CreateDecryptor();
+            algorithm.Key = key;
+            algorithm.IV = iv;
+            ICryptoTransform transform = encrypt ? algorithm.CreateEncryptor() : algorithm.CreateDecryptor();
             return transform.TransformFinalBlock(input, 0, input.Length);
         }
     }

@@ -4,6 +4,7 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
 using DesForAsp;
+using DesForHex;
 
 namespace RC2ForDll
 {
@@ -23,7 +24,7 @@ namespace RC2ForDll
         {
             try
             {
-                return Convert.ToBase64String(Transform(Encoding.UTF8.GetBytes(explainText), Encoding.UTF8.GetBytes(desKey), Encoding.UTF8.GetBytes(desKey2), true));
+                return Convert.ToBase64String(DesHex.Transform(new RC2CryptoServiceProvider(), Encoding.UTF8.GetBytes(explainText), Encoding.UTF8.GetBytes(desKey), Encoding.UTF8.GetBytes(desKey2), true));
             }
             catch
             {
@@ -35,7 +36,7 @@ namespace RC2ForDll
         {
             try
             {
-                return Encoding.UTF8.GetString(Transform(Convert.FromBase64String(encryptText), Encoding.UTF8.GetBytes(desKey), Encoding.UTF8.GetBytes(desKey2), false));
+                return Encoding.UTF8.GetString(DesHex.Transform(new RC2CryptoServiceProvider(), Convert.FromBase64String(encryptText), Encoding.UTF8.GetBytes(desKey), Encoding.UTF8.GetBytes(desKey2), false));
             }
             catch
             {
@@ -47,7 +48,7 @@ namespace RC2ForDll
         {
             try
             {
-                return Convert.ToBase64String(Transform(Encoding.UTF8.GetBytes(Str), yt_GetKey(Key), yt_GetIV(), true));
+                return Convert.ToBase64String(DesHex.Transform(new RC2CryptoServiceProvider(), Encoding.UTF8.GetBytes(Str), yt_GetKey(Key), yt_GetIV(), true));
             }
             catch
             {
@@ -59,7 +60,7 @@ namespace RC2ForDll
         {
             try
             {
-                return Encoding.UTF8.GetString(Transform(Convert.FromBase64String(Str), yt_GetKey(Key), yt_GetIV(), false));
+                return Encoding.UTF8.GetString(DesHex.Transform(new RC2CryptoServiceProvider(), Convert.FromBase64String(Str), yt_GetKey(Key), yt_GetIV(), false));
             }
             catch
             {
@@ -76,15 +77,6 @@ namespace RC2ForDll
         private static byte[] yt_GetIV()
         {
             return Des.yt_GetIV().Take(new RC2CryptoServiceProvider().IV.Length).ToArray();
-        }
-
-        private static byte[] Transform(byte[] input, byte[] key, byte[] iv, bool encrypt)
-        {
-            RC2CryptoServiceProvider rc2 = new RC2CryptoServiceProvider();
-            rc2.Key = key;
-            rc2.IV = iv;
-            ICryptoTransform transform = encrypt ? rc2.CreateEncryptor() : rc2.CreateDecryptor();
-            return transform.TransformFinalBlock(input, 0, input.Length);
         }
     }
 }
