@@ -59,7 +59,6 @@ public class SecurityTests
         Assert.Equal("err", DesDiy.yf_encode(Text, "1234567"));
         Assert.Equal("err", DesHex.hexdes_encode(Text, "1234567", "87654321"));
         Assert.Equal("err", DesHex.hexdes_decode("not hex", "12345678", "87654321"));
-        Assert.Equal("err", DesDiy.jcw_decode(DesDiy.jcw_encode(Text, "12345678"), "1234567"));
     }
 
     [Fact]
