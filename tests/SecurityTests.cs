@@ -57,6 +57,9 @@ public class SecurityTests
         Assert.NotEqual(Text, Rc2.rc2_decode(Rc2.rc2_encode(Text, "12345678", "87654321"), "12345679", "87654321"));
         Assert.Equal("", Rc2.yt_RC2Decrypt("not base64", "key"));
         Assert.Equal("err", DesDiy.yf_encode(Text, "1234567"));
+        Assert.Equal("", Des.encode2(Text, "1234567"));
+        Assert.Equal("", Des.encode3(Text, "1234567"));
+        Assert.Equal("", Des.zx_encode(Text, "1234567", "87654321"));
         Assert.Equal("err", DesHex.hexdes_encode(Text, "1234567", "87654321"));
         Assert.Equal("err", DesHex.hexdes_decode("not hex", "12345678", "87654321"));
     }

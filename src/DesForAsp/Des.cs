@@ -91,7 +91,7 @@ namespace DesForAsp
                 cStream.FlushFinalBlock();
                 return Convert.ToBase64String(mStream.ToArray());
             }
-            catch { return encryptString; }
+            catch { return ""; }
         }
 
 
@@ -131,7 +131,7 @@ namespace DesForAsp
                 cStream.FlushFinalBlock();
                 return Convert.ToBase64String(mStream.ToArray());
             }
-            catch { return encryptString; }
+            catch { return ""; }
         }
 
 
@@ -394,7 +394,7 @@ namespace DesForAsp
             }
             catch (Exception ex)
             {
-                return explainText;
+                return "";
             }
         }
         public string zx_decode(string encryptText, string des_Key, string des_rgbIV)//解密
