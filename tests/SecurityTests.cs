@@ -65,6 +65,13 @@ public class SecurityTests
     }
 
     [Fact]
+    public void Decode2AndDecode3CutALongKeyAsTheEncodersDo()
+    {
+        Assert.Equal(Text, Des.decode2(Des.encode2(Text, "12345678ab"), "12345678ab"));
+        Assert.Equal(Text, Des.decode3(Des.encode3(Text, "12345678ab"), "12345678ab"));
+    }
+
+    [Fact]
     public void DesHexIsDesWithHexAndItsIV()
     {
         byte[] des = Convert.FromBase64String(Des.des_encode(Text, "12345678", "87654321"));
