@@ -160,8 +160,8 @@ namespace DesForAsp
         {
            DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
 
-            DES.Key = System.Text.Encoding.Default.GetBytes(desKey);
-            DES.IV = System.Text.Encoding.Default.GetBytes(desKey2);
+            DES.Key = System.Text.Encoding.UTF8.GetBytes(desKey);
+            DES.IV = System.Text.Encoding.UTF8.GetBytes(desKey2);
             ICryptoTransform desDecrypt = DES.CreateDecryptor(DES.Key, DES.IV);
 
             byte[] inputByteArray = Convert.FromBase64String(encryptText);
@@ -178,7 +178,7 @@ namespace DesForAsp
             {
                 return "解码错误";
             }
-            return System.Text.Encoding.Default.GetString(ms.ToArray());
+            return System.Text.Encoding.UTF8.GetString(ms.ToArray());
         }
 
 
