@@ -25,7 +25,7 @@ public class SecurityTests
             { Text, t => Des.encode3(t, "12345678"), c => Des.decode3(c, "12345678") },
             { Text, t => Des.encode_ASCII(t, "12345678"), c => Des.decode_ASCII(c, "12345678") },
             { Text, t => Des.yt_encode(t, "key"), c => Des.yt_decode(c, "key") },
-            { "hello", t => Des.AliFresh_Encrypt(t), c => Des.AliFresh_Decrypt(c) },
+            { Text, t => Des.AliFresh_Encrypt(t), c => Des.AliFresh_Decrypt(c) },
             { Text, t => Des.zx_encode(t, "12345678", "87654321"), c => Des.zx_decode(c, "12345678", "87654321") },
             { Text, t => Des.LB_Encrypt(t, "12345678", "87654321"), c => Des.LB_Decrypt(c, "12345678", "87654321") },
             { Text, t => Des.des_encode(t, "12345678", "87654321"), c => Des.des_decode(c, "12345678", "87654321") },

@@ -322,7 +322,7 @@ namespace DesForAsp
         {
 
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-            byte[] inputByteArray = Encoding.Default.GetBytes(pToEncrypt);
+            byte[] inputByteArray = Encoding.GetEncoding("GB2312").GetBytes(pToEncrypt);
             des.Key = Encoding.ASCII.GetBytes(sKey);//字符串转换成ASCII码
             des.IV = Encoding.ASCII.GetBytes(sKey);//字符串转换成ASCII码
             MemoryStream ms = new MemoryStream();
