@@ -60,7 +60,7 @@ namespace DesForAsp
         {
             try
             {
-                byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
+                byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8)).Take(8).ToArray();
                 byte[] rgbIV = { 0x15, 0x14, 0x76, 0x78, 0x20, 0xAB, 0xCD, 0xEF };
                 byte[] inputByteArray = Convert.FromBase64String(decryptString);
                 DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
@@ -81,7 +81,7 @@ namespace DesForAsp
         {
             try
             {
-                byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
+                byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8)).Take(8).ToArray();
                 byte[] rgbIV = { 0x15, 0x14, 0x76, 0x78, 0x20, 0xAB, 0xCD, 0xEF };
                 byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptString);
                 DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
@@ -100,7 +100,7 @@ namespace DesForAsp
         {
             try
             {
-                byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
+                byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8)).Take(8).ToArray();
                 byte[] rgbIV = { 0x13, 0x27, 0x36, 0x73, 0x19, 0xFB, 0xbd, 0xec };
                 byte[] inputByteArray = Convert.FromBase64String(decryptString);
                 DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
@@ -121,7 +121,7 @@ namespace DesForAsp
         {
             try
             {
-                byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
+                byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8)).Take(8).ToArray();
                 byte[] rgbIV = { 0x13, 0x27, 0x36, 0x73, 0x19, 0xFB, 0xbd, 0xec };
                 byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptString);
                 DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
