@@ -42,7 +42,7 @@ namespace DradeNo
             //进行异或(加密)
             for (int i = 0; i < explainLength; i++)
             {
-                encrypt += Convert.ToString(Convert.ToInt32(explainBYTE[i]) ^ Convert.ToInt32(desKey[desKeyIndex]), 16).PadLeft(2, '0');
+                encrypt += Convert.ToString(Convert.ToInt32(explainBYTE[i]) ^ (byte)desKey[desKeyIndex], 16).PadLeft(2, '0');
 
                 //往后进一格
                 desKeyIndex = (desKeyIndex + 1) % desKeyLength;
@@ -83,7 +83,7 @@ namespace DradeNo
             for (int i = 0; i < encryptLength; i = i + 2)
             {
                 //16进制转换：解密
-                encryptTemp = (Convert.ToInt16(string.Format("{0}{1}", Convert.ToChar(encryptByte[i]), Convert.ToChar(encryptByte[i + 1])), 16) ^ Convert.ToInt16(desKey[desKeyIndex]));
+                encryptTemp = (Convert.ToInt16(string.Format("{0}{1}", Convert.ToChar(encryptByte[i]), Convert.ToChar(encryptByte[i + 1])), 16) ^ (byte)desKey[desKeyIndex]);
                 temp_bytes.Add((byte)encryptTemp);
                 //往后进一格
                 desKeyIndex = (desKeyIndex + 1) % desKeyLength;
@@ -119,7 +119,7 @@ namespace DradeNo
             //进行异或(加密)
             for (int i = 0; i < strLength; i++)
             {
-                encrypt += Convert.ToString(Convert.ToInt32(encrystr[i]) ^ Convert.ToInt32(key[keyIndex]), 16).PadLeft(2, '0');
+                encrypt += Convert.ToString(Convert.ToInt32(encrystr[i]) ^ (byte)key[keyIndex], 16).PadLeft(2, '0');
 
                 //往后进一格
                 keyIndex = (keyIndex + 1) % keyLength;
@@ -159,7 +159,7 @@ namespace DradeNo
             for (int i = 0; i < encryptLength; i = i + 2)
             {
                 //16进制转换：解密
-                encryptTemp = (Convert.ToInt16(string.Format("{0}{1}", Convert.ToChar(encryptByte[i]), Convert.ToChar(encryptByte[i + 1])), 16) ^ Convert.ToInt16(key[desKeyIndex]));
+                encryptTemp = (Convert.ToInt16(string.Format("{0}{1}", Convert.ToChar(encryptByte[i]), Convert.ToChar(encryptByte[i + 1])), 16) ^ (byte)key[desKeyIndex]);
                 temp_bytes.Add((byte)encryptTemp);
                 //往后进一格
                 desKeyIndex = (desKeyIndex + 1) % desKeyLength;
