@@ -25,22 +25,22 @@ namespace TortaTra
         /// <summary>
         /// 解密
         /// </summary>
-        /// <param name="string_1">密文</param>
+        /// <param name="encryptText">密文</param>
         /// <returns></returns>
-        public string DeCode(string string_1)
+        public string DeCode(string encryptText)
         {
-            if (string.IsNullOrEmpty(string_1))
+            if (string.IsNullOrEmpty(encryptText))
                 return "";
 
             try
             {
                 int index = 0;
                 int length = ENCODE_DECODE_B.Length;
-                byte[] buffer = new byte[string_1.Length / 2];
-                for (int i = 0; i < string_1.Length; i += 2)
+                byte[] buffer = new byte[encryptText.Length / 2];
+                for (int i = 0; i < encryptText.Length; i += 2)
                 {
-                    int index_c1 = ENCODE_DECODE_B.IndexOf(string_1[i]);
-                    int index_c2 = ENCODE_DECODE_B.IndexOf(string_1[i + 1]);
+                    int index_c1 = ENCODE_DECODE_B.IndexOf(encryptText[i]);
+                    int index_c2 = ENCODE_DECODE_B.IndexOf(encryptText[i + 1]);
                     int temp1 = index_c2 / 8;
                     int temp2 = index_c2 - temp1 * 8;
                     buffer[index] = (byte)(temp1 * length + index_c1);
@@ -60,24 +60,24 @@ namespace TortaTra
         /// <summary>
         /// 加密
         /// </summary>
-        /// <param name="string_1">原文</param>
+        /// <param name="explainText">原文</param>
         /// <returns></returns>
-        public string EnCode(string string_1)
+        public string EnCode(string explainText)
         {
-            if (string.IsNullOrEmpty(string_1))
+            if (string.IsNullOrEmpty(explainText))
                 return "";
-            byte[] buffer = System.Text.Encoding.Default.GetBytes(string_1);
-            int num2 = ENCODE_DECODE_B.Length;
+            byte[] buffer = System.Text.Encoding.Default.GetBytes(explainText);
+            int length = ENCODE_DECODE_B.Length;
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             Random random = new Random();
             for (int i = 0; i < buffer.Length; i++)
             {
-                byte num4 = (byte)random.Next(6);
-                buffer[i] = (byte)(buffer[i] ^ num4);
-                int num3 = buffer[i] % num2;
-                int num5 = buffer[i] / num2;
-                num5 = (num5 * 8) + num4;
-                builder.Append(ENCODE_DECODE_B.Substring(num3, 1) + ENCODE_DECODE_B.Substring(num5, 1));
+                byte salt = (byte)random.Next(6);
+                buffer[i] = (byte)(buffer[i] ^ salt);
+                int index_c1 = buffer[i] % length;
+                int index_c2 = buffer[i] / length;
+                index_c2 = (index_c2 * 8) + salt;
+                builder.Append(ENCODE_DECODE_B.Substring(index_c1, 1) + ENCODE_DECODE_B.Substring(index_c2, 1));
             }
             return builder.ToString();
         }

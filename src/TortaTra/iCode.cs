@@ -9,9 +9,9 @@ namespace TortaTra
     public interface iCode
     {
         //加密模块
-        string EnCode(string string_1);
+        string EnCode(string explainText);
 
         //解密模块
-        string DeCode(string string_1);
+        string DeCode(string encryptText);
     }
 }
