@@ -20,17 +20,17 @@ namespace HexForDll
         /// <summary>
         /// 十六进制转为指定编码的字符串，可带 "," 分隔
         /// </summary>
-        public string UnHex(string string_0, string charset)
+        public string UnHex(string hexString, string charset)
         {
-            return Encoding.GetEncoding(charset).GetString(strToToHexByte(string_0.Replace(",", "")));
+            return Encoding.GetEncoding(charset).GetString(strToToHexByte(hexString.Replace(",", "")));
         }
 
         /// <summary>
         /// 字符串按指定编码转为十六进制，fenge 为 true 时每个字节以 "," 分隔
         /// </summary>
-        public string ToHex(string string_0, string charset, bool fenge)
+        public string ToHex(string text, string charset, bool fenge)
         {
-            byte[] bytes = Encoding.GetEncoding(charset).GetBytes(string_0);
+            byte[] bytes = Encoding.GetEncoding(charset).GetBytes(text);
             if (!fenge)
                 return byteToHexStr(bytes);
             return string.Join(",", bytes.Select(b => byteToHexStr(new byte[] { b })));

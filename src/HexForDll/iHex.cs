@@ -7,8 +7,8 @@ namespace HexForDll
     [ComVisible(true)]
     public interface iHex
     {
-        string UnHex(string string_0, string charset);
-        string ToHex(string string_0, string charset, bool fenge);
+        string UnHex(string hexString, string charset);
+        string ToHex(string text, string charset, bool fenge);
         byte[] strToToHexByte(string hexString);
         string byteToHexStr(byte[] bytes);
     }
