@@ -17,16 +17,16 @@ namespace AlriRa
 
         public string Decrypt(string original, string key)
         {
-            return Decrypt_2(original, key, Encoding.Default);
+            return Decrypt(original, key, Encoding.Default);
         }
 
-        public static string Decrypt_2(string encrypted, string key, Encoding encoding)
+        public static string Decrypt(string encrypted, string key, Encoding encoding)
         {
             try
             {
                 byte[] buf_encrypted = Convert.FromBase64String(encrypted);
                 byte[] buf_key = Encoding.Default.GetBytes(key);
-                return encoding.GetString(Decrypt_3(buf_encrypted, buf_key));
+                return encoding.GetString(Decrypt(buf_encrypted, buf_key));
             }
             catch (Exception)
             {
@@ -34,7 +34,7 @@ namespace AlriRa
             }
         }
 
-        public static byte[] Decrypt_3(byte[] encrypted, byte[] key)
+        public static byte[] Decrypt(byte[] encrypted, byte[] key)
         {
             TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider();
             provider.Key = MakeMD5(key);
@@ -53,10 +53,10 @@ namespace AlriRa
         {
             byte[] buf_original = Encoding.Default.GetBytes(original);
             byte[] buf_key = Encoding.Default.GetBytes(key);
-            return Convert.ToBase64String(Encrypt_2(buf_original, buf_key));
+            return Convert.ToBase64String(Encrypt(buf_original, buf_key));
         }
 
-        public static byte[] Encrypt_2(byte[] original, byte[] key)
+        public static byte[] Encrypt(byte[] original, byte[] key)
         {
             TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider();
             provider.Key = MakeMD5(key);
