@@ -190,12 +190,12 @@ namespace DesForAsp
                 return string.Empty;
             }
             DESCryptoServiceProvider dsp = new DESCryptoServiceProvider();
-            byte[] byKey = System.Text.Encoding.Default.GetBytes(explainText);
+            byte[] inputByteArray = System.Text.Encoding.Default.GetBytes(explainText);
             dsp.Key = System.Text.Encoding.ASCII.GetBytes(desKey);
             dsp.IV = System.Text.Encoding.ASCII.GetBytes(desKey);
             MemoryStream ms = new MemoryStream();
             CryptoStream cs = new CryptoStream(ms, dsp.CreateEncryptor(), CryptoStreamMode.Write);
-            cs.Write(byKey, 0, byKey.Length);
+            cs.Write(inputByteArray, 0, inputByteArray.Length);
             cs.FlushFinalBlock();
             StringBuilder myStr = new StringBuilder();
             foreach (byte b in ms.ToArray())
@@ -437,15 +437,15 @@ namespace DesForAsp
 
             try
             {
-                byte[] bKey = System.Text.Encoding.UTF8.GetBytes(sourceString);
-                byte[] bKey1 = System.Text.Encoding.UTF8.GetBytes(des_Key);
-                byte[] bKey2 = System.Text.Encoding.UTF8.GetBytes(des_rgbIV);
+                byte[] bData = System.Text.Encoding.UTF8.GetBytes(sourceString);
+                byte[] bKey = System.Text.Encoding.UTF8.GetBytes(des_Key);
+                byte[] bIV = System.Text.Encoding.UTF8.GetBytes(des_rgbIV);
 
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
 
-                using (CryptoStream cryptoStrm = new CryptoStream(memoryStrm, des.CreateEncryptor(bKey1, bKey2), CryptoStreamMode.Write))
+                using (CryptoStream cryptoStrm = new CryptoStream(memoryStrm, des.CreateEncryptor(bKey, bIV), CryptoStreamMode.Write))
                 {
-                    cryptoStrm.Write(bKey, 0, bKey.Length);
+                    cryptoStrm.Write(bData, 0, bData.Length);
 
                     cryptoStrm.FlushFinalBlock();
                 }
@@ -479,12 +479,12 @@ namespace DesForAsp
             try
             {
 
-                byte[] bKey1 = System.Text.Encoding.UTF8.GetBytes(des_Key);
-                byte[] bKey2 = System.Text.Encoding.UTF8.GetBytes(des_rgbIV);
+                byte[] bKey = System.Text.Encoding.UTF8.GetBytes(des_Key);
+                byte[] bIV = System.Text.Encoding.UTF8.GetBytes(des_rgbIV);
 
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] bData = Convert.FromBase64String(encryptedString);
-                using (CryptoStream cryptoStrm = new CryptoStream(memoryStrm, des.   CreateDecryptor(bKey1, bKey2), CryptoStreamMode.   Write))
+                using (CryptoStream cryptoStrm = new CryptoStream(memoryStrm, des.CreateDecryptor(bKey, bIV), CryptoStreamMode.Write))
                 {
                     cryptoStrm.Write(bData, 0, bData.Length);
                     cryptoStrm.FlushFinalBlock();
