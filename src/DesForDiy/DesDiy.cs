@@ -22,14 +22,14 @@ namespace DesForDiy
         {
             try
             {
-                byte[] bytesc = UTF8Encoding.UTF8.GetBytes(Key.Substring(0, 8)).Take(8).ToArray();   //按照UTF8编码格式把输入Des7密钥的字符赋值给字符串数组
-                byte[] bytesc2 = new byte[8] { 0x12, 0x44, 0x56, 0x78, 0x88, 0xab, 0xcd, 0xef };   //定义个数位八的iv向量数组
+                byte[] rgbKey = UTF8Encoding.UTF8.GetBytes(Key.Substring(0, 8)).Take(8).ToArray();   //按照UTF8编码格式把输入Des7密钥的字符赋值给字符串数组
+                byte[] rgbIV = new byte[8] { 0x12, 0x44, 0x56, 0x78, 0x88, 0xab, 0xcd, 0xef };   //定义个数位八的iv向量数组
                 byte[] bytesSource = Convert.FromBase64String(Str);
                 DESCryptoServiceProvider cryProvider = new DESCryptoServiceProvider();
 
                 MemoryStream ms = new MemoryStream();
 
-                CryptoStream CStream = new CryptoStream(ms, cryProvider.CreateDecryptor(bytesc, bytesc2), CryptoStreamMode.Write);
+                CryptoStream CStream = new CryptoStream(ms, cryProvider.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
 
                 CStream.Write(bytesSource, 0, bytesSource.Length);
                 CStream.FlushFinalBlock();
@@ -46,14 +46,14 @@ namespace DesForDiy
         {
             try
             {
-                byte[] bytesc = UTF8Encoding.UTF8.GetBytes(Key.Substring(0, 8)).Take(8).ToArray();   //按照UTF8编码格式把输入Des7密钥的字符赋值给字符串数组
-                byte[] bytesc2 = new byte[8] { 0x12, 0x44, 0x56, 0x78, 0x88, 0xab, 0xcd, 0xef };   //定义个数位八的iv向量数组
+                byte[] rgbKey = UTF8Encoding.UTF8.GetBytes(Key.Substring(0, 8)).Take(8).ToArray();   //按照UTF8编码格式把输入Des7密钥的字符赋值给字符串数组
+                byte[] rgbIV = new byte[8] { 0x12, 0x44, 0x56, 0x78, 0x88, 0xab, 0xcd, 0xef };   //定义个数位八的iv向量数组
                 byte[] bytesSource = UTF8Encoding.UTF8.GetBytes(Str);
                 DESCryptoServiceProvider cryProvider = new DESCryptoServiceProvider();
 
                 MemoryStream ms = new MemoryStream();
 
-                CryptoStream CStream = new CryptoStream(ms, cryProvider.CreateEncryptor(bytesc, bytesc2), CryptoStreamMode.Write);
+                CryptoStream CStream = new CryptoStream(ms, cryProvider.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
 
                 CStream.Write(bytesSource, 0, bytesSource.Length);
                 CStream.FlushFinalBlock();
@@ -70,14 +70,14 @@ namespace DesForDiy
         {
             try
             {
-                byte[] bytesc = UTF8Encoding.UTF8.GetBytes(Key.Substring(0, 8)).Take(8).ToArray();   //按照UTF8编码格式把输入Des7密钥的字符赋值给字符串数组
-                byte[] bytesc2 = new byte[8] { 0x15, 0x14, 0x76, 0x78, 0x20, 0xab, 0xcd, 0xef };  //定义个数位八的iv向量数组
+                byte[] rgbKey = UTF8Encoding.UTF8.GetBytes(Key.Substring(0, 8)).Take(8).ToArray();   //按照UTF8编码格式把输入Des7密钥的字符赋值给字符串数组
+                byte[] rgbIV = new byte[8] { 0x15, 0x14, 0x76, 0x78, 0x20, 0xab, 0xcd, 0xef };  //定义个数位八的iv向量数组
                 byte[] bytesSource = Convert.FromBase64String(Str);
                 DESCryptoServiceProvider cryProvider = new DESCryptoServiceProvider();
 
                 MemoryStream ms = new MemoryStream();
 
-                CryptoStream CStream = new CryptoStream(ms, cryProvider.CreateDecryptor(bytesc, bytesc2), CryptoStreamMode.Write);
+                CryptoStream CStream = new CryptoStream(ms, cryProvider.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
 
                 CStream.Write(bytesSource, 0, bytesSource.Length);
                 CStream.FlushFinalBlock();
@@ -94,14 +94,14 @@ namespace DesForDiy
         {
             try
             {
-                byte[] bytesc = UTF8Encoding.UTF8.GetBytes(Key.Substring(0, 8)).Take(8).ToArray();
-                byte[] bytesc2 = new byte[8] { 0x15, 0x14, 0x76, 0x78, 0x20, 0xab, 0xcd, 0xef };
+                byte[] rgbKey = UTF8Encoding.UTF8.GetBytes(Key.Substring(0, 8)).Take(8).ToArray();
+                byte[] rgbIV = new byte[8] { 0x15, 0x14, 0x76, 0x78, 0x20, 0xab, 0xcd, 0xef };
                 byte[] bytesSource = UTF8Encoding.UTF8.GetBytes(Str);
                 DESCryptoServiceProvider cryProvider = new DESCryptoServiceProvider();
 
                 MemoryStream ms = new MemoryStream();
 
-                CryptoStream CStream = new CryptoStream(ms, cryProvider.CreateEncryptor(bytesc, bytesc2), CryptoStreamMode.Write);
+                CryptoStream CStream = new CryptoStream(ms, cryProvider.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
 
                 CStream.Write(bytesSource, 0, bytesSource.Length);
                 CStream.FlushFinalBlock();
