@@ -42,7 +42,7 @@ namespace DradeNo
             //进行异或(加密)
             for (int i = 0; i < explainLength; i++)
             {
-                encrypt += Convert.ToString(Convert.ToInt32(explainBYTE[i]) ^ (byte)desKey[desKeyIndex], 16).PadLeft(2, '0');
+                encrypt += Convert.ToString(explainBYTE[i] ^ (byte)desKey[desKeyIndex], 16).PadLeft(2, '0');
 
                 //往后进一格
                 desKeyIndex = (desKeyIndex + 1) % desKeyLength;
@@ -119,7 +119,7 @@ namespace DradeNo
             //进行异或(加密)
             for (int i = 0; i < strLength; i++)
             {
-                encrypt += Convert.ToString(Convert.ToInt32(encrystr[i]) ^ (byte)key[keyIndex], 16).PadLeft(2, '0');
+                encrypt += Convert.ToString(encrystr[i] ^ (byte)key[keyIndex], 16).PadLeft(2, '0');
 
                 //往后进一格
                 keyIndex = (keyIndex + 1) % keyLength;
