@@ -27,11 +27,11 @@ namespace RSAForDll
         /// <param name="PublicKeyPath">保存路径</param>
         public void RSAKey(string PrivateKeyPath, string PublicKeyPath)
         {
-            RSACryptoServiceProvider rSACryptoService = new RSACryptoServiceProvider();
+            RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
             //保存私钥  
-            SaveKey(PrivateKeyPath, rSACryptoService.ToXmlString(true));
+            SaveKey(PrivateKeyPath, rsa.ToXmlString(true));
             //保存公钥   
-            SaveKey(PublicKeyPath, rSACryptoService.ToXmlString(false));
+            SaveKey(PublicKeyPath, rsa.ToXmlString(false));
         }
 
         public void SaveKey(string path, string key)
@@ -232,8 +232,8 @@ namespace RSAForDll
                 //加载证书 
                 System.Security.Cryptography.X509Certificates.X509Certificate2 cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(prikey_path, CertificatePW);
                 //读取私钥
-                RSACryptoServiceProvider RSAPesCert = (RSACryptoServiceProvider)cert.PrivateKey;
-                RSAPKCS1SignatureFormatter RSAFormatter = new RSAPKCS1SignatureFormatter(RSAPesCert);
+                RSACryptoServiceProvider RSAPrivateCert = (RSACryptoServiceProvider)cert.PrivateKey;
+                RSAPKCS1SignatureFormatter RSAFormatter = new RSAPKCS1SignatureFormatter(RSAPrivateCert);
                 byte[] pHash;
                 switch (SignType)//1是MD5，2是sha1  
                 {
@@ -255,8 +255,7 @@ namespace RSAForDll
             }
             catch
             {
-                byte[] err = new byte[0];
-                return err;
+                return new byte[0];
             }
         }
 
